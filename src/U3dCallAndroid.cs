@@ -1,0 +1,138 @@
+using UnityEngine;
+#if UNITY_IPHONE
+#endif
+
+public class U3dCallAndroid {
+    public static GameObject payObj;
+    public static string payRetMethod;
+
+    public static bool bOK = true;
+	public static string networkResult = string.Empty;
+
+    public static bool isNetworkReachable()
+    {
+		return true;
+    }
+	public static void ShowMoreGames() {
+		try{
+			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            ub.Call("showMoreGame",false);
+		}
+        catch
+        {
+            Debug.Log("error! without moregame button!");
+        }
+	}
+	
+	public static void rateGame()
+    {
+        try
+        {
+			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            ub.Call("rateGame");
+        }
+        catch
+        {
+            Debug.Log("error! without rateus button!");
+        }
+    }
+	
+	public static void showRateGame()
+    {
+        try
+        {
+			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            ub.Call("showRateGame");
+        }
+        catch
+        {
+            Debug.Log("error! without rateus button!");
+        }
+    }
+    
+	public static void ShareOther(){
+		try{
+			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            ub.Call("ShareOther");
+		}
+        catch
+        {
+            Debug.Log("error! without share button!");
+        }
+	}
+    
+	public static void OpenExitDialog()
+    {
+        try
+        {
+			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            ub.Call("openExitDialog");
+        }
+        catch
+        {
+            Debug.Log("error! without rateus button!");
+        }
+    }
+    
+	public static void OpenDownload(string pName){
+		try{
+		      Adunion4Unity.Instance.MoreGame();
+		}catch{
+			Debug.Log("error! with dowanload!");
+		}
+	}
+	
+	public static void ShowLeaderboardsRequested(int maxlevel,int type)
+    {
+        try
+        {
+            AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            string[] uc = new string[1];
+            uc[0] = maxlevel+"";
+            if (type == 0)
+                ub.Call("showLeaderboard");
+            if (type == 1)
+                ub.Call("showLeaderboardScore", uc);
+            if (type == 2)
+                ub.Call("showLeaderboardGame",uc);
+            if (type == 3)
+                ub.Call("showAchievements");
+            if (type == 4)
+                ub.Call("showEvents");
+        }
+        catch
+        {
+            Debug.Log("error! without leaderboard!");
+        }
+    }
+    public static void ShowAchievementsRequested(int maxlevel)
+    {
+    }
+
+    public static void showQuests(int quest)
+    {
+   
+        try
+        {
+            AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            string[] uc = new string[1];
+            uc[0] = quest + "";
+            ub.Call("ShowQuests",uc);
+          
+        }
+        catch
+        {
+            Debug.LogError("Failed to gamePlay!");
+        }          
+
+    }
+
+
+}
