@@ -53,10 +53,12 @@ public class ExitFps1 : MonoBehaviour {
 	
 	/// <summary>
 	/// bExit is not read; the placement "13" ad is requested before the exit flow starts.
+	/// The flow ends by showing the exit panel, whose Close restores the state.
 	/// </summary>
 	public void ShowExit(bool bExit){
         Debug.Log("----- 13");
         Adunion4Unity.Instance.ShowFullScreenAd("13");
 		Adunion4Unity.Instance.ExitGame ();
+		exitFps1.SetActive(true);
 	}
 }

@@ -1,0 +1,7 @@
+using System;
+
+Host.Start();
+string line;
+while ((line = Console.ReadLine()) != null) {
+	Host.Do(line);
+}

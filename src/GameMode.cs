@@ -1,0 +1,9 @@
+public enum GameMode {
+	BreakBomb,
+	HostageRescue,
+	CompetitiveMode,
+	SniperMode,
+	KnifeMode,
+	ZombieMode,
+	EliteMode
+}

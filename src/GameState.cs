@@ -1,0 +1,6 @@
+public enum GameState {
+	MENU,
+	PAUSE,
+	PROGRESS,
+	QGAMEOVER
+}
