@@ -53,9 +53,10 @@ public class ExitFps1 : MonoBehaviour {
 	
 	/// <summary>
 	/// bExit is not read; the placement "13" ad is requested before the exit flow starts.
-	/// The flow ends by showing the exit panel, whose Close restores the state.
+	/// The flow ends by showing the exit panel, whose Close restores the state kept here.
 	/// </summary>
 	public void ShowExit(bool bExit){
+		preState = GameR.gameState;
         Debug.Log("----- 13");
         Adunion4Unity.Instance.ShowFullScreenAd("13");
 		Adunion4Unity.Instance.ExitGame ();

@@ -100,7 +100,7 @@ public class OverUI : MonoBehaviour {
 		Adunion4Unity.Instance.ShowFullScreenAd("17");
 		Ads.ads.hideAdmob();
 			// ShowQOver already advanced curSelectLevel after a win. Stepping it back here makes
-			// Restart replay the same level in these two modes.
+			// Restart replay the same level in these three modes.
 			if(GameR.gameManager.bWin) {
 			   switch (GameR.modeManager.curMode)
 			   {
@@ -109,6 +109,9 @@ public class OverUI : MonoBehaviour {
 						break;
 					case GameMode.HostageRescue:
 						HostageRescueModeManager.curSelectLevel --;
+						break;
+					case GameMode.ZombieMode:
+						ZombieQModeManager.curSelectLevel --;
 						break;
 			   }
 			}

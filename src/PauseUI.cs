@@ -84,6 +84,7 @@ public class PauseUI : MonoBehaviour {
 		if("Resume".Equals(btnname)) {
 			Ads.ads.hideAdmob();
 			Time.timeScale = 1f;
+			GameR.SetGameState(preState);
 			qPause.SetActiveRecursively(false);
 		    // While paused, the sliders only change the fields. The values are passed on through
 		    // these setters when play resumes.

@@ -15,8 +15,8 @@ public class U3dCallAndroid {
     }
 	public static void ShowMoreGames() {
 		try{
-			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
             ub.Call("showMoreGame",false);
 		}
         catch
@@ -29,8 +29,8 @@ public class U3dCallAndroid {
     {
         try
         {
-			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
             ub.Call("rateGame");
         }
         catch
@@ -43,8 +43,8 @@ public class U3dCallAndroid {
     {
         try
         {
-			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
             ub.Call("showRateGame");
         }
         catch
@@ -55,8 +55,8 @@ public class U3dCallAndroid {
     
 	public static void ShareOther(){
 		try{
-			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
             ub.Call("ShareOther");
 		}
         catch
@@ -69,8 +69,8 @@ public class U3dCallAndroid {
     {
         try
         {
-			AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
             ub.Call("openExitDialog");
         }
         catch
@@ -91,8 +91,8 @@ public class U3dCallAndroid {
     {
         try
         {
-            AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
             string[] uc = new string[1];
             uc[0] = maxlevel+"";
             if (type == 0)
@@ -120,8 +120,8 @@ public class U3dCallAndroid {
    
         try
         {
-            AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
             string[] uc = new string[1];
             uc[0] = quest + "";
             ub.Call("ShowQuests",uc);

@@ -1,7 +1,11 @@
 // Stand-in for Unity's bridge to the Android activity, which these machines lack: every Call on
-// the activity prints the method and its arguments.
+// the activity prints the method and its arguments. It holds no native reference, so Dispose has
+// nothing to release.
 namespace UnityEngine {
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : System.IDisposable {
+		public void Dispose() {
+		}
+
 		public void Call(string methodName, params object[] args) {
 			Debug.Log("activity." + methodName + "(" + string.Join(", ", args) + ")");
 		}

@@ -53,6 +53,10 @@ public class JobTests : GameTest {
 		Assert.Equal(GameState.MENU, GameR.gameState);
 		Do("click ExitBtn", "click Exit");
 		Assert.Contains("Application.Quit()", Log);
+		Do("round BreakBomb 1 1", "end lose 0 0 0 0 0 0", "click MenuBtn", "wait 1");
+		GameState before = GameR.gameState;
+		Do("key Escape", "click Close");
+		Assert.Equal(before, GameR.gameState);
 	}
 
 	[Fact]
@@ -68,6 +72,7 @@ public class JobTests : GameTest {
 		Assert.Equal(1f, PlayerPrefs.GetFloat("SensitivityValue", 1f));
 		Do("click Resume");
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(GameState.MENU, GameR.gameState);
 		Assert.False(Active("PausePanel"));
 		Assert.True(Active("HUD"));
 		Assert.Equal(2f, PlayerPrefs.GetFloat("SensitivityValue"), 4);

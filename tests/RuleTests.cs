@@ -37,6 +37,8 @@ public class RuleTests : GameTest {
 		Assert.Equal(1, HostageRescueModeManager.curSelectLevel);
 		Do("end lose 0 0 0 0 0 0", "click RestartBtn");
 		Assert.Equal(1, HostageRescueModeManager.curSelectLevel);
+		Do("round ZombieMode 1 1", "end win 0 0 0 0 0 0", "click RestartBtn");
+		Assert.Equal(1, ZombieQModeManager.curSelectLevel);
 	}
 
 	[Fact]
