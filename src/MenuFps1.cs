@@ -12,7 +12,7 @@ public class MenuFps1 : MonoBehaviour {
     /// <summary>
     /// Static one-shot flag, so placement "10" shows only on the first ShowMenu.
     /// </summary>
-    public static bool id = true;
+    public static bool bFirstMenu = true;
 
 	// Use this for initialization
 	void Start () {
@@ -125,9 +125,9 @@ public class MenuFps1 : MonoBehaviour {
 		GameR.gameState = GameState.MENU;
 		menuFps1.SetActive(true);
         Adunion4Unity.Instance.ShowMaskLogo();
-       if (id)
+       if (bFirstMenu)
         {
-            id = false;
+            bFirstMenu = false;
             Adunion4Unity.Instance.ShowFullScreenAd("10");
         }
 

@@ -17,7 +17,7 @@ public abstract class GameTest {
 		Console.SetOut(log);
 		PlayerPrefs.DeleteAll();
 		MenuFps1.bStarted = false;
-		MenuFps1.id = true;
+		MenuFps1.bFirstMenu = true;
 		Time.timeScale = 1f;
 		GameR.sensitivityValue = GameR.smoothSpeed = 1f;
 		Host.Start();
