@@ -56,11 +56,10 @@ public class MenuFps1 : MonoBehaviour {
 				break;
 			case "PlayBtn":
 				{
-						StoreFps1 storeScript = StoreFps1.storeScript;
                         Adunion4Unity.Instance.CloseMaskLogo();
                         Adunion4Unity.Instance.ShowFullScreenAd("15");
                         Debug.Log("-----  15");
-						storeScript.ShowLevel(false);
+						StoreFps1.storeScript.ShowLevel(false);
 						menuFps1.SetActive(false);
                         
 						// The flag is set only before any game was played and when the AdMob
@@ -72,18 +71,16 @@ public class MenuFps1 : MonoBehaviour {
 				break;
 			case "ShopBtn":
 				{
-					StoreFps1 storeScript = StoreFps1.storeScript;
-					storeScript.ShowShop();
+					StoreFps1.storeScript.ShowShop();
 					menuFps1.SetActive(false);
 				}
 				break;
 			case "SettingBtn":
 				{
-						StoreFps1 storeScript = StoreFps1.storeScript;
                         Adunion4Unity.Instance.CloseMaskLogo();
                         Adunion4Unity.Instance.ShowFullScreenAd("18");
                         Debug.Log("----- 18");
-                        storeScript.ShowSetting();
+                        StoreFps1.storeScript.ShowSetting();
 						menuFps1.SetActive(false);
 				}
 				break;
@@ -99,7 +96,7 @@ public class MenuFps1 : MonoBehaviour {
 					if(!Ads.ads.showChartboostOnly()){
 						Ads.ads.showAdMobInterstitialOnly();
 					}
-						ExitFps1.exitScript.ShowExit(true);;
+						ExitFps1.exitScript.ShowExit(true);
 				}
 				break;
 			case "ShareBtn":
