@@ -15,9 +15,9 @@ public class U3dCallAndroid {
     }
 	public static void ShowMoreGames() {
 		try{
-			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
-            ub.Call("showMoreGame",false);
+			using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            activity.Call("showMoreGame",false);
 		}
         catch
         {
@@ -29,9 +29,9 @@ public class U3dCallAndroid {
     {
         try
         {
-			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
-            ub.Call("rateGame");
+			using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            activity.Call("rateGame");
         }
         catch
         {
@@ -43,9 +43,9 @@ public class U3dCallAndroid {
     {
         try
         {
-			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
-            ub.Call("showRateGame");
+			using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            activity.Call("showRateGame");
         }
         catch
         {
@@ -55,9 +55,9 @@ public class U3dCallAndroid {
     
 	public static void ShareOther(){
 		try{
-			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
-            ub.Call("ShareOther");
+			using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            activity.Call("ShareOther");
 		}
         catch
         {
@@ -69,9 +69,9 @@ public class U3dCallAndroid {
     {
         try
         {
-			using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
-            ub.Call("openExitDialog");
+			using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            activity.Call("openExitDialog");
         }
         catch
         {
@@ -91,20 +91,20 @@ public class U3dCallAndroid {
     {
         try
         {
-            using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
-            string[] uc = new string[1];
-            uc[0] = maxlevel+"";
+            using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            string[] args = new string[1];
+            args[0] = maxlevel+"";
             if (type == 0)
-                ub.Call("showLeaderboard");
+                activity.Call("showLeaderboard");
             if (type == 1)
-                ub.Call("showLeaderboardScore", uc);
+                activity.Call("showLeaderboardScore", args);
             if (type == 2)
-                ub.Call("showLeaderboardGame",uc);
+                activity.Call("showLeaderboardGame",args);
             if (type == 3)
-                ub.Call("showAchievements");
+                activity.Call("showAchievements");
             if (type == 4)
-                ub.Call("showEvents");
+                activity.Call("showEvents");
         }
         catch
         {
@@ -120,11 +120,11 @@ public class U3dCallAndroid {
    
         try
         {
-            using AndroidJavaClass ua = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            using AndroidJavaObject ub = ua.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
-            string[] uc = new string[1];
-            uc[0] = quest + "";
-            ub.Call("ShowQuests",uc);
+            using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"); //如果上面声明提出来成为全局变量，这句如果执行在，会报错，Android JNI:no current activiy，说明activity以及被杀了）
+            string[] args = new string[1];
+            args[0] = quest + "";
+            activity.Call("ShowQuests",args);
           
         }
         catch
