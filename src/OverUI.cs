@@ -217,7 +217,7 @@ public class OverUI : MonoBehaviour {
 				// Hit ratio sets the stars: above 0.7 gives 3, above 0.5 gives 2, else 1. For
 				// example 8/10 gives 3 and 6/10 gives 2. With no shots, 0/0 is NaN and every
 				// comparison fails, giving one star.
-				float perc = ((float)(player.shoothited))/((float)player.shootCount);
+				float perc = (float)player.shoothited/player.shootCount;
 				if(perc > 0.7f) {
 					Invoke("star1", 1f);
 					Invoke("star2", 2f);
@@ -245,7 +245,7 @@ public class OverUI : MonoBehaviour {
 			player.setCoins(player.coins+GameManagerR.rewardCoins);
 			level.text = "L:" + ZombieQModeManager.curSelectLevel;
 			if(GameR.gameManager.bWin) {
-				float perc = ((float)(player.shoothited))/((float)player.shootCount);
+				float perc = (float)player.shoothited/player.shootCount;
 				Debug.Log(player.shoothited);
 				Debug.Log(player.shootCount);
 				int stars = 0;
@@ -300,7 +300,7 @@ public class OverUI : MonoBehaviour {
 			player.setCoins(player.coins + GameManagerR.rewardCoins);
 			level.text = "L" + BreakBombModeManager.curSelectLevel;
 			if(GameR.gameManager.bWin) {
-				float perc = ((float)(player.shoothited))/((float)player.shootCount);
+				float perc = (float)player.shoothited/player.shootCount;
 				Debug.Log(player.shoothited);
 				Debug.Log(player.shootCount);
 				int stars = 0;
@@ -342,7 +342,7 @@ public class OverUI : MonoBehaviour {
 			player.setCoins(player.coins + GameManagerR.rewardCoins);
 			level.text = "L" + HostageRescueModeManager.curSelectLevel;
 			if(GameR.gameManager.bWin) {
-				float perc = ((float)(player.shoothited))/((float)player.shootCount);
+				float perc = (float)player.shoothited/player.shootCount;
 				Debug.Log(player.shoothited);
 				Debug.Log(player.shootCount);
 				int stars = 0;
